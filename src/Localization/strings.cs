@@ -1,0 +1,22 @@
+using System.Resources;
+using System.Diagnostics;
+
+namespace AddinExpress.AddIns.xlRandomFill.Localization {
+	/// <summary>
+	/// Gives access to the localized string resources of the add-in through one shared
+	/// ResourceManager.
+	/// </summary>
+	public class strings {
+		private static ResourceManager transcore;
+		public static ResourceManager ResourceManager {
+			get {
+				#pragma warning disable 618
+				// Created lazily on first access; later calls return the same instance.
+				if (object.ReferenceEquals(transcore, null)) transcore = new ResourceManager("xlRandomFill.Localization.strings", typeof(AddinExpress.AddIns.xlRandomFill.Localization.strings).Assembly);
+				#pragma warning restore 618
+				Debug.Assert(transcore != null, "", "The Resource Manager has not been created");
+				return transcore;
+			}
+		}
+	}
+}
