@@ -9,12 +9,10 @@ using Office = Microsoft.Office.Core;
 
 using AddinExpress.MSO;
 using AddinExpress.XL;
-using AddinExpress.WF;
 
 using AddinExpress.AddIns;
 using AddinExpress.AddIns.XL;
 using AddinExpress.AddIns.Common.Windows;
-using AddinExpress.AddIns.Common.XL;
 
 namespace AddinExpress.AddIns.xlRandomFill
 {
@@ -41,13 +39,13 @@ namespace AddinExpress.AddIns.xlRandomFill
     /// </summary>
     internal int TrialDays { get { return (this.appObject != null) ? this.appObject.Property7 : 0; } }
 
-    internal AdxThreadInfo()
+    internal AdxThreadInfo(AddinExpress.AddIns.Common.AdxThreadInfoProperties properties)
     {
       // A failed COM creation is shown to the user and swallowed, so construction always succeeds
       // and appObject stays null.
       try
       {
-        this.appObject = new AdxRGThread.RGThreadClass();
+        this.appObject = (AdxRGThread.RGThreadClass)Activator.CreateInstance(properties.ThreadClass);
       }
       catch
       {
@@ -72,7 +70,7 @@ namespace AddinExpress.AddIns.xlRandomFill
       if (this.appObject != null)
       {
         this.appObject.Method3();
-        Marshal.ReleaseComObject(this.appObject);
+        Common.adxUtils.ReleaseComObject(this.appObject);
       }
     }
     #endregion

@@ -70,7 +70,7 @@ namespace AddinExpress.AddIns.xlRandomFill
             {
                 for (uint i = m - 2; i >= 0; i--)
                 {
-                    if (counter[i] < n - m + 1)
+                    if (counter[i] < n - m + i)
                     {
                         counter[i]++;
                         for (uint j = (i + 1); j < m; j++)

@@ -1,6 +1,7 @@
+using System.Collections.Generic;
+using System.IO;
 using System.Reflection;
 using System.Runtime.InteropServices;
-using AddinExpress.AddIns.XL;
 using AddinExpress.AddIns.Common;
 
 namespace AddinExpress.AddIns.xlRandomFill {
@@ -28,6 +29,17 @@ namespace AddinExpress.AddIns.xlRandomFill {
 		/// Sixteen hex digits with zero placed after nine; only the set of characters matters.
 		/// </summary>
 		public const string arrayHex = @"1234567890ABCDEF";
+
+		public const string msgAdxThreadError = "The licence component of Random Generator could not be started. Please reinstall the add-in.";
+		public const string productName = "Random Generator";
+		public const string productEdition = " for Microsoft Excel";
+		public const string ProductUninstallCode = "ERND4";
+		/// <summary>
+		/// Version suffix by activation state.
+		/// </summary>
+		public static readonly Dictionary<bool, string> RegSuffixes = new Dictionary<bool, string> { { true, "" }, { false, " (trial)" } };
+		public static readonly string ProductDirectory = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
+		public static readonly string HelpFilename = Path.Combine(ProductDirectory, "help.chm");
 
 		/// <summary>
 		/// Builds a new thread info object on each call, holding the add-in's thread class,

@@ -359,13 +359,13 @@ namespace AddinExpress.AddIns.xlRandomFill
                     // Every COM range obtained here is released explicitly, so no Excel object
                     // references outlive the call.
                     if (range != null)
-                        Marshal.ReleaseComObject(range);
+                        adxUtils.ReleaseComObject(range);
                     if (range_ != null)
-                        Marshal.ReleaseComObject(range_);
+                        adxUtils.ReleaseComObject(range_);
                     if (rangee != null)
-                        Marshal.ReleaseComObject(rangee);
+                        adxUtils.ReleaseComObject(rangee);
                     if (saveRange_ != null)
-                        Marshal.ReleaseComObject(saveRange_);
+                        adxUtils.ReleaseComObject(saveRange_);
                 }
             }
             catch (Exception ex)
@@ -441,7 +441,7 @@ namespace AddinExpress.AddIns.xlRandomFill
                         for (Int32 i = 1; i <= areas.Count; i++)
                         {
                             if(range_ != null)
-                                Marshal.ReleaseComObject(range_);
+                                adxUtils.ReleaseComObject(range_);
                             range_ = areas[i];
 
                             Microsoft.Office.Interop.Excel.Range Rows = range_.Rows;
@@ -475,21 +475,21 @@ namespace AddinExpress.AddIns.xlRandomFill
                                     finally
                                     {
                                         if (Columns != null)
-                                            Marshal.ReleaseComObject(Columns);
+                                            adxUtils.ReleaseComObject(Columns);
                                     }
                                 }
                             }
                             finally
                             {
                                 if(Rows != null)
-                                    Marshal.ReleaseComObject(Rows);
+                                    adxUtils.ReleaseComObject(Rows);
                             }
                         }
                     }
                     finally
                     {
                         if (areas != null)
-                            Marshal.ReleaseComObject(areas);
+                            adxUtils.ReleaseComObject(areas);
                     }
 
                     // The new list's joined text is looked up in the tree before it is added. If a
@@ -516,11 +516,11 @@ namespace AddinExpress.AddIns.xlRandomFill
             finally
             {
                 if (rangeAddress != null)
-                    Marshal.ReleaseComObject(rangeAddress);                
+                    adxUtils.ReleaseComObject(rangeAddress);                
                 if (range != null)
-                    Marshal.ReleaseComObject(range);
+                    adxUtils.ReleaseComObject(range);
                 if (range_ != null)
-                    Marshal.ReleaseComObject(range_);
+                    adxUtils.ReleaseComObject(range_);
             }
         }
         /// <summary>
@@ -645,7 +645,7 @@ namespace AddinExpress.AddIns.xlRandomFill
             finally
             {
                 if (Sheets != null)
-                    Marshal.ReleaseComObject(Sheets);
+                    adxUtils.ReleaseComObject(Sheets);
             }
         }
 		void onContextCreateClick(object sender, EventArgs e)
@@ -746,7 +746,7 @@ namespace AddinExpress.AddIns.xlRandomFill
                                                         }
                                                         finally
                                                         {
-                                                            Marshal.ReleaseComObject(obj);
+                                                            adxUtils.ReleaseComObject(obj);
                                                         }
                                                     }
                                                 }
@@ -768,7 +768,7 @@ namespace AddinExpress.AddIns.xlRandomFill
                                                             }
                                                             finally
                                                             {
-                                                                Marshal.ReleaseComObject(obj);
+                                                                adxUtils.ReleaseComObject(obj);
                                                             }
                                                         }
                                                     }
@@ -778,19 +778,19 @@ namespace AddinExpress.AddIns.xlRandomFill
                                     }
                                     finally
                                     {
-                                        Marshal.ReleaseComObject(Sheets);
+                                        adxUtils.ReleaseComObject(Sheets);
                                     }
                                 }
                             }
                             finally
                             {
-                                Marshal.ReleaseComObject(ActiveSheet);
+                                adxUtils.ReleaseComObject(ActiveSheet);
                             }
                         }
                     }
                     finally
                     {
-                        Marshal.ReleaseComObject(ExWorkBook);
+                        adxUtils.ReleaseComObject(ExWorkBook);
                     }
                 }
             }

@@ -4,7 +4,6 @@ using AddinExpress.AddIns.Common;
 using AddinExpress.AddIns.AdxControls;
 using AddinExpress.AddIns.Templates;
 using AddinExpress.AddIns.Windows;
-using AddinExpress.Extensions;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -387,6 +386,31 @@ namespace AddinExpress.AddIns.xlRandomFill
                 }
             }
 
+        }
+
+        private void on_ADXAfterTaskPaneShow(object sender, ADXAfterTaskPaneShowEventArgs e)
+        {
+            this.ExcelApp.SheetActivate += this.onExcel_SheetActivate;
+            this.ExcelApp.SheetSelectionChange += this.onExcel_SheetSelectionChange;
+            Excel.Range selection = this.ExcelApp.Selection as Excel.Range;
+            if (selection != null)
+                usedRangeAddress = adxRangeUtils.GetLocalAddress(selection);
+        }
+
+        private void on_ADXAfterTaskPaneHide(object sender, ADXAfterTaskPaneHideEventArgs e)
+        {
+            this.ExcelApp.SheetActivate -= this.onExcel_SheetActivate;
+            this.ExcelApp.SheetSelectionChange -= this.onExcel_SheetSelectionChange;
+            this.registrySave();
+        }
+
+        /// <summary>
+        /// A non-zero lParam of msg_set_menu_visible shows the custom-list context menu, zero hides it.
+        /// </summary>
+        private void on_ADXPostMessageReceived(object sender, ADXPostMessageReceivedEventArgs e)
+        {
+            if (e.WParam == msg_set_menu_visible)
+                this.contextMenu.Visible = e.LParam != IntPtr.Zero;
         }
 
         private void on_ADXKeyFilter(object sender, ADXKeyFilterEventArgs e)

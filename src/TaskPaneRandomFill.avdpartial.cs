@@ -10,10 +10,6 @@ using AddinExpress.AddIns.Templates;
 using AddinExpress.AddIns.Common;
 using AddinExpress.AddIns.Templates.CustomControls;
 using AddinExpress.AddIns.AdxControls;
-using AddinExpress.AddIns.AdxControls.Categories;
-using AddinExpress.AddIns.AdxControls.Grid;
-using AddinExpress.AddIns.AdxControls.Notify;
-using AddinExpress.AddIns.Settings;
 
 namespace AddinExpress.AddIns.xlRandomFill
 {
@@ -78,7 +74,7 @@ namespace AddinExpress.AddIns.xlRandomFill
 					finally
 					{
 						if(range != null)
-							Marshal.ReleaseComObject(range);
+							adxUtils.ReleaseComObject(range);
 					}
 				}
 			}
@@ -104,7 +100,7 @@ namespace AddinExpress.AddIns.xlRandomFill
 				}
 				finally
 				{
-					Marshal.ReleaseComObject(range);
+					adxUtils.ReleaseComObject(range);
 				}
 			}
 		}
@@ -273,7 +269,7 @@ namespace AddinExpress.AddIns.xlRandomFill
 				finally
 				{
 					if (target != null)
-						Marshal.ReleaseComObject(target);
+						adxUtils.ReleaseComObject(target);
 				}
 			}
 			catch (System.Exception ex)

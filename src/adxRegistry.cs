@@ -1,6 +1,5 @@
 using System;
 using AddinExpress.AddIns.Common;
-using AddinExpress.AddIns.Update;
 using System.Runtime.InteropServices;
 
 namespace AddinExpress.AddIns.xlRandomFill {

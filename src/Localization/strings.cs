@@ -18,5 +18,14 @@ namespace AddinExpress.AddIns.xlRandomFill.Localization {
 				return transcore;
 			}
 		}
+		public static string ProductName {
+			get { return ResourceManager.GetString("ProductName"); }
+		}
+		public static string ProductNameShort {
+			get { return ResourceManager.GetString("ProductNameShort"); }
+		}
+		public static string ProductHelpLink {
+			get { return ResourceManager.GetString("ProductHelpLink"); }
+		}
 	}
 }
