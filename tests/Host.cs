@@ -119,6 +119,15 @@ namespace xlRandomFill.Tests
 			return (T)typeof(TaskPaneRandomFill).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(this.Pane);
 		}
 
+		/// <summary>
+		/// Presses keys in the pane.
+		/// </summary>
+		public bool Key(Keys keys)
+		{
+			Message msg = Message.Create(this.Pane.Handle, 0x100, (IntPtr)(keys & Keys.KeyCode), IntPtr.Zero);
+			return (bool)typeof(TaskPaneRandomFill).GetMethod("ProcessCmdKey", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(this.Pane, new object[] { msg, keys });
+		}
+
 		public void Click(string button)
 		{
 			this.Get<Button>(button).PerformClick();
