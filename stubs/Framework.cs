@@ -403,6 +403,10 @@ namespace AddinExpress.XL
 			if (pane.BeforeShow())
 			{
 				pane.window.Show();
+				// Under a window manager Mono leaves a child form, made visible while its window was
+				// hidden, unpainted until it is shown again.
+				pane.Hide();
+				pane.Show();
 				pane.AfterShow();
 			}
 		}
