@@ -90,6 +90,23 @@ namespace xlRandomFill.Tests
 			this.Module.OnStartupComplete();
 		}
 
+		/// <summary>
+		/// Every combination, from the first on.
+		/// </summary>
+		public static List<string> All(Combinations combinations)
+		{
+			List<string> all = new List<string>();
+			object[] one;
+			bool more = combinations.FirstCombination(out one);
+			all.Add(string.Concat(one));
+			while (more)
+			{
+				more = combinations.NextCombination(out one);
+				all.Add(string.Concat(one));
+			}
+			return all;
+		}
+
 		public ADXRibbonButton Button
 		{
 			get { return this.Module.Components.OfType<ADXRibbonButton>().Single(); }

@@ -298,15 +298,7 @@ namespace xlRandomFill.Tests
 		{
 			string v = "ABCDEF";
 			Combinations combinations = new Combinations(ref v, 4, 6);
-			List<string> all = new List<string>();
-			object[] one;
-			bool more = combinations.FirstCombination(out one);
-			all.Add(string.Concat(one));
-			while (more)
-			{
-				more = combinations.NextCombination(out one);
-				all.Add(string.Concat(one));
-			}
+			List<string> all = Host.All(combinations);
 			Assert.Equal(15, all.Distinct().Count());
 			Assert.Contains("BCEF", all);
 		}

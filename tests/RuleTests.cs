@@ -238,15 +238,7 @@ namespace xlRandomFill.Tests
 		{
 			string v = "ABCD";
 			Combinations combinations = new Combinations(ref v, 2, 4);
-			List<string> all = new List<string>();
-			object[] one;
-			bool more = combinations.FirstCombination(out one);
-			all.Add(string.Concat(one));
-			while (more)
-			{
-				more = combinations.NextCombination(out one);
-				all.Add(string.Concat(one));
-			}
+			List<string> all = Host.All(combinations);
 			Assert.Equal(new[] { "AB", "AC", "AD", "BC", "BD", "CD" }, all);
 		}
 

@@ -109,12 +109,8 @@ namespace AddinExpress.AddIns.Common
 					y = this.CheckBox.Bottom + 12;
 				}
 
-				DialogResult[] results = buttons == MessageBoxButtons.OKCancel ? new[] { DialogResult.OK, DialogResult.Cancel }
-					: buttons == MessageBoxButtons.YesNo ? new[] { DialogResult.Yes, DialogResult.No }
-					: buttons == MessageBoxButtons.YesNoCancel ? new[] { DialogResult.Yes, DialogResult.No, DialogResult.Cancel }
-					: buttons == MessageBoxButtons.RetryCancel ? new[] { DialogResult.Retry, DialogResult.Cancel }
-					: buttons == MessageBoxButtons.AbortRetryIgnore ? new[] { DialogResult.Abort, DialogResult.Retry, DialogResult.Ignore }
-					: new[] { DialogResult.OK };
+				// The add-in asks only for OK and OKCancel.
+				DialogResult[] results = buttons == MessageBoxButtons.OKCancel ? new[] { DialogResult.OK, DialogResult.Cancel } : new[] { DialogResult.OK };
 				int width = Math.Max(label.Right, checkText != null ? this.CheckBox.Right : 0) + 12;
 				width = Math.Max(width, results.Length * 87 + 12);
 				for (int i = 0; i < results.Length; i++)
