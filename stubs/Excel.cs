@@ -463,7 +463,6 @@ namespace Microsoft.Office.Interop.Excel
 		public _Worksheet Worksheet { get { return this.sheet; } }
 		public int Row { get { return this.areas[0].Y; } }
 		public int Column { get { return this.areas[0].X; } }
-		public string Address { get { return this.get_Address(true, true, false); } }
 
 		public int Count
 		{
