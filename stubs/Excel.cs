@@ -569,14 +569,10 @@ namespace Microsoft.Office.Interop.Excel
 			}
 		}
 
-		public string get_Address(bool RowAbsolute, bool ColumnAbsolute, bool External)
+		public string get_Address(bool RowAbsolute, bool ColumnAbsolute)
 		{
 			Func<int, int, string> cell = (c, r) => (ColumnAbsolute ? "$" : "") + column(c) + (RowAbsolute ? "$" : "") + r;
-			string text = string.Join(",", this.areas.Select(a => cell(a.Left, a.Top) + (a.Width * a.Height == 1 ? "" : ":" + cell(a.Right - 1, a.Bottom - 1))));
-			if (!External)
-				return text;
-			string name = "[" + this.sheet.Parent.Name + "]" + this.sheet.Name;
-			return (Regex.IsMatch(name, @"^[\w\[\].]+$") ? name : "'" + name.Replace("'", "''") + "'") + "!" + text;
+			return string.Join(",", this.areas.Select(a => cell(a.Left, a.Top) + (a.Width * a.Height == 1 ? "" : ":" + cell(a.Right - 1, a.Bottom - 1))));
 		}
 
 		public object Select()
@@ -589,7 +585,7 @@ namespace Microsoft.Office.Interop.Excel
 
 		/// <summary>
 		/// Reads an A1 address of one or more areas, with an optional sheet prefix naming a sheet of
-		/// the same workbook (Sheet1!A1, 'Sheet 1'!A1:B2,D4, [Book1]Sheet1!A1).
+		/// the same workbook (Sheet1!A1, 'Sheet 1'!A1:B2,D4).
 		/// </summary>
 		internal static Range parse(_Worksheet sheet, string text)
 		{
@@ -599,7 +595,7 @@ namespace Microsoft.Office.Interop.Excel
 				string name = text.Substring(0, bang);
 				if (name.Length > 1 && name[0] == '\'' && name[name.Length - 1] == '\'')
 					name = name.Substring(1, name.Length - 2).Replace("''", "'");
-				sheet = sheet.Parent.Worksheets.find(name.Substring(name.IndexOf(']') + 1)) ?? throw _Application.fail();
+				sheet = sheet.Parent.Worksheets.find(name) ?? throw _Application.fail();
 				text = text.Substring(bang + 1);
 			}
 			return new Range(sheet, text.Split(',').Select(area).ToArray());

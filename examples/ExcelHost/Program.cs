@@ -38,7 +38,7 @@ namespace ExcelHost
 						{
 							Excel.Range cell = (Excel.Range)used.Cells[r, c];
 							if (cell.Value != null && cell.Value.ToString() != "")
-								Console.WriteLine("{0}!{1} = {2}", sheet.Name, cell.get_Address(false, false, false), cell.Value);
+								Console.WriteLine("{0}!{1} = {2}", sheet.Name, cell.get_Address(false, false), cell.Value);
 						}
 					}
 				}

@@ -47,7 +47,7 @@ namespace AddinExpress.AddIns.XL
 		/// </summary>
 		public static string GetLocalAddress(Excel.Range range, bool external, bool absolute)
 		{
-			string address = range.get_Address(absolute, absolute, false);
+			string address = range.get_Address(absolute, absolute);
 			if (!external)
 				return address;
 			Excel._Worksheet sheet = range.Worksheet;
