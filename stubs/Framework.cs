@@ -279,9 +279,13 @@ namespace AddinExpress.XL
 
 		internal bool BeforeShow()
 		{
-			// The handle is made now so that messages posted from the handlers can be delivered.
+			// The handle is made now so that messages posted from the handlers can be delivered, after the
+			// container's, so that the pane's window is made inside it and not as a top-level window.
 			if (!this.IsHandleCreated)
+			{
+				IntPtr container = this.Parent.Handle;
 				this.CreateHandle();
+			}
 			this.Visible = true;
 			this.ADXBeforeTaskPaneShow?.Invoke(this, new ADXBeforeTaskPaneShowEventArgs());
 			return this.visibleAsked;
@@ -403,10 +407,6 @@ namespace AddinExpress.XL
 			if (pane.BeforeShow())
 			{
 				pane.window.Show();
-				// Under a window manager Mono leaves a child form, made visible while its window was
-				// hidden, unpainted until it is shown again.
-				pane.Hide();
-				pane.Show();
 				pane.AfterShow();
 			}
 		}
