@@ -559,7 +559,7 @@ namespace AddinExpress.AddIns.xlRandomFill
             // the one refocused after the reload.
             if (focusNode.Level == 0)
             {
-                if (Messages.ShowQuestion(AddinImages.random_generator_all_16_64, messages.msgConfirmDeleteCustomList, strings.ProductName, MessageBoxButtons.OKCancel) == DialogResult.OK)
+                if (Messages.ShowQuestion(AddinImages.random_generator_all_16_64, String.Format(messages.msgConfirmDeleteCustomList, focusNode.GetValue(tableColumnName)), strings.ProductName, MessageBoxButtons.OKCancel) == DialogResult.OK)
                 {
                     prevItem = focusNode.PrevNode;
                     n = Convert.ToInt32(prevItem.GetValue(tableColumnID));
@@ -589,11 +589,11 @@ namespace AddinExpress.AddIns.xlRandomFill
                 else
                 {
                     // With flag false, the reload keeps the child level. The sibling before the
-                    // deleted item is focused, or ID 0 when the item was first.
+                    // deleted item is focused, or index 0 when the item was first.
                     flag = false;
                     prevItem = focusNode.PrevNode;
                     if (prevItem != null)
-                        n = Convert.ToInt32(prevItem.GetValue(tableColumnID));
+                        n = prevItem.Index;
                     else
                         n = 0;
                     this.treeCustomList.Nodes.Remove(focusNode);

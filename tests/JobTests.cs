@@ -176,6 +176,7 @@ namespace xlRandomFill.Tests
 				h.Answer(Host.Press(DialogResult.OK));
 				h.Click("buttonDelete");
 				Assert.Equal(4, h.Excel.CustomListCount);
+				Assert.Contains(h.Dialogs, d => d.Contains("\"red, green, blue\""));
 			});
 		}
 
@@ -219,6 +220,9 @@ namespace xlRandomFill.Tests
 				TaskPaneRandomFill pane = h.Open();
 				pane.spinnerFromInt.Value = 7;
 				h.Get<CheckBox>("checkBoxSymbol").Checked = true;
+				h.Expand("expandablePanelString");
+				// Strings by length, with the mask box empty, put an empty entry into the mask history.
+				h.Generate("A1");
 				pane.TopLevelControl.FindForm().Close();
 				Assert.False(pane.TopLevelControl.Visible);
 
@@ -227,6 +231,9 @@ namespace xlRandomFill.Tests
 				Assert.NotSame(pane, next);
 				Assert.Equal(7, next.spinnerFromInt.Value);
 				Assert.True(h.Get<CheckBox>("checkBoxSymbol").Checked);
+				Assert.Equal(new object[] { "" }, h.Get<ComboBox>("comboBoxMask").Items.Cast<object>());
+				next.TopLevelControl.FindForm().Close();
+				Assert.Equal(new[] { "" }, new adxRegistry().edMaskList);
 			});
 		}
 

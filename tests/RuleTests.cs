@@ -210,6 +210,7 @@ namespace xlRandomFill.Tests
 				Assert.True(delete.Enabled);
 				delete.PerformClick();
 				Assert.Equal(new[] { "a", "c" }, ((Array)h.Excel.GetCustomListContents(5)).Cast<string>());
+				Assert.Equal("a", tree.FocusedNode.Text);
 			});
 		}
 

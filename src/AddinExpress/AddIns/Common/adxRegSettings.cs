@@ -69,7 +69,9 @@ namespace AddinExpress.AddIns.Common
 
 		public static string[] RegGetStringsValue(string key, string name, string[] defaultValue)
 		{
-			return regGet(key, name) as string[] ?? defaultValue;
+			// Mono's registry reads an empty entry of a stored array back as null.
+			string[] value = regGet(key, name) as string[];
+			return value == null ? defaultValue : Array.ConvertAll(value, s => s ?? string.Empty);
 		}
 
 		public static void RegSetStringsValue(string key, string name, string[] value)
