@@ -72,7 +72,11 @@ namespace AddinExpress.AddIns.xlRandomFill
                     Int32 cnt = adxRangeUtils.RangeAreasCount(range);
                     for (Int32 i = 1; i <= cnt; i++)
                     {
-                        range_ = range.Areas[i];
+                        if (range_ != null)
+                            adxUtils.ReleaseComObject(range_);
+                        Microsoft.Office.Interop.Excel.Areas areas = range.Areas;
+                        range_ = areas[i];
+                        adxUtils.ReleaseComObject(areas);
 
                         this.generateValues(valueTag, Convert.ToInt32(adxRangeUtils.CellsCount(range_)), e);
                         // ValueIndex starts at the list size. In the float and date cases, while
@@ -609,7 +613,7 @@ namespace AddinExpress.AddIns.xlRandomFill
         /// <summary>
         /// Returns a sheet name that is free in the workbook. A failed lookup, which throws, is the
         /// signal that a name is free. For example, if "Jan" and "Jan(1)" both exist, the result is
-        /// "Jan(2)".
+        /// "Jan(2)". A long name is cut so that the numbered one keeps to Excel's 31 characters.
         /// </summary>
         private string getNewSheetName(Microsoft.Office.Interop.Excel._Workbook RWb, string RName, Int32 StartNum)
         {
@@ -630,7 +634,7 @@ namespace AddinExpress.AddIns.xlRandomFill
                     {
                         try
                         {
-                            Str = RName + "(" + StartNum.ToString() + ")";
+                            Str = RName.Substring(0, Math.Min(RName.Length, 29 - StartNum.ToString().Length)) + "(" + StartNum.ToString() + ")";
                             objSheet = Sheets[Str];
                             StartNum = StartNum + 1;
                         }
@@ -654,7 +658,7 @@ namespace AddinExpress.AddIns.xlRandomFill
         }
         /// <summary>
         /// Every name is validated before any sheet is created, so a bad item creates no sheets at
-        /// all. Names longer than 31 characters or containing / \ ? * [ ] are rejected.
+        /// all. Names longer than 31 characters or containing : / \ ? * [ ] are rejected.
         /// </summary>
         private void doCreateWSheets()
         {
@@ -676,7 +680,7 @@ namespace AddinExpress.AddIns.xlRandomFill
                             flag = true;
                             break;
                         }
-                        if (StrName.Contains("/") || StrName.Contains("\\") || StrName.Contains("?") || StrName.Contains("*") || StrName.Contains("[") || StrName.Contains("]"))
+                        if (StrName.Contains(":") || StrName.Contains("/") || StrName.Contains("\\") || StrName.Contains("?") || StrName.Contains("*") || StrName.Contains("[") || StrName.Contains("]"))
                         {
                             flag = true;
                             break;
@@ -696,7 +700,7 @@ namespace AddinExpress.AddIns.xlRandomFill
                                 flag = true;
                                 break;
                             }
-                            if (StrName.Contains("/") || StrName.Contains("\\") || StrName.Contains("?") || StrName.Contains("*") || StrName.Contains("[") || StrName.Contains("]"))
+                            if (StrName.Contains(":") || StrName.Contains("/") || StrName.Contains("\\") || StrName.Contains("?") || StrName.Contains("*") || StrName.Contains("[") || StrName.Contains("]"))
                             {
                                 flag = true;
                                 break;

@@ -193,7 +193,7 @@ namespace AddinExpress.AddIns.xlRandomFill
         /// Enables or disables the control and all of its child controls recursively through the
         /// native window handle. On enabling, the Delete button goes back to its saved
         /// enabledBtnDelete state, and the string-generation controls are re-evaluated, instead of
-        /// everything simply being turned on.
+        /// everything simply being turned on: a child that stays disabled is not enabled natively.
         /// </summary>
         internal void EnableControl(Control control, bool enabled)
         {
@@ -216,7 +216,8 @@ namespace AddinExpress.AddIns.xlRandomFill
                 NativeMethods.EnableWindow(control.Handle, enabled);
             if (control.Controls.Count > 0)
                 foreach (Control ctrl in control.Controls)
-                    this.EnableControl(ctrl, enabled);
+                    if (!enabled || ctrl.Enabled)
+                        this.EnableControl(ctrl, enabled);
         }
 
         /// <summary>

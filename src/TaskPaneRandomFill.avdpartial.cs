@@ -146,6 +146,7 @@ namespace AddinExpress.AddIns.xlRandomFill
 			catch (System.Exception e)
 			{
 				AddinManager.Logger.AddException("doSelectRangeButtonClick()", e);
+				Messages.ShowWarning(AddinImages.random_generator_all_16_64, e.Message, xlRandomFill.Localization.strings.ProductNameShort);
 			}
 			
 			return result;
@@ -473,10 +474,10 @@ namespace AddinExpress.AddIns.xlRandomFill
 			int days = dateUp.Subtract(dateDown).Days;
 
 			DateTime tmpDate = dateDown;
-			// Same choice as for integers: a day span up to twice the requested count is walked
-			// day by day, keeping only days that pass the workday/weekend filter; larger spans are
-			// sampled at random.
-			if (days <= (AValuesCount * 2))
+			// Same choice as for integers: a day span up to twice the requested count (seven times
+			// when only weekend days count, two in each week) is walked day by day, keeping only
+			// days that pass the workday/weekend filter; larger spans are sampled at random.
+			if (days <= (AValuesCount * (this.checkBoxWorkday.Checked ? 2 : 7)))
 				for (int i = 0; i <= days; i++)
 				{
 					if (checkDayOfWeek(tmpDate, this.checkBoxWeekend.Checked, this.checkBoxWorkday.Checked))
@@ -489,7 +490,7 @@ namespace AddinExpress.AddIns.xlRandomFill
 			else
 				while (lstDate.Count < AValuesCount)
 				{
-					tmpDate = DateTime.FromOADate(rndRangeDate(dateDown.ToOADate(), dateUp.ToOADate()));
+					tmpDate = DateTime.FromOADate(rndRangeDate(mt, dateDown.ToOADate(), dateUp.ToOADate()));
 					if (checkDayOfWeek(tmpDate, this.checkBoxWeekend.Checked, this.checkBoxWorkday.Checked))
 					{
 						// Dates are compared as short date strings, so two samples on the same day
@@ -517,10 +518,9 @@ namespace AddinExpress.AddIns.xlRandomFill
 			}
 		}
 
-		private double rndRangeDate(double AFrom, double ATo)
+		private double rndRangeDate(CenterSpace.Free.MersenneTwister mt, double AFrom, double ATo)
 		{
 			double result = AFrom;
-			CenterSpace.Free.MersenneTwister mt = new CenterSpace.Free.MersenneTwister((int)DateTime.Now.Ticks);
 
 			if (AFrom == ATo)
 				return AFrom;

@@ -405,6 +405,7 @@ namespace AddinExpress.AddIns.xlRandomFill
 			rg.isUniqueValuesInteger = this.checkBoxUniqueValuesInt.Checked;
 			rg.isUniqueValuesReal = this.checkBoxUniqueValuesReal.Checked;
 			rg.isUniqueValuesDate = this.checkBoxUniqueValuesDate.Checked;
+			rg.isUniqueValuesBool = this.checkBoxUniqueValuesBool.Checked;
 			rg.rbLength = this.radioLength.Checked;
 			rg.rbMask = this.radioMask.Checked;
 			rg.edLengthValue = Convert.ToInt32(spinnerLength.Value);
@@ -448,7 +449,7 @@ namespace AddinExpress.AddIns.xlRandomFill
 		
 		/// <summary>
 		/// Order matters: panel expansion states are restored before the constructor decides
-		/// whether Generate is enabled, and mask text is set before the item list is replaced.
+		/// whether Generate is enabled, and mask text is set after the item list is replaced.
 		/// </summary>
 		private void registryLoad()
 		{
@@ -483,15 +484,14 @@ namespace AddinExpress.AddIns.xlRandomFill
 			this.radioLength.Checked = rg.rbLength;
 			this.radioMask.Checked = rg.rbMask;
 			this.spinnerLength.Value = rg.edLengthValue;
-			// The mask text is set before the items are reloaded; the list is replaced only when a
-			// saved list exists, so defaults from the designer stay otherwise.
-			this.comboBoxMask.Text = rg.edMaskValue;
-
+			// The list is replaced only when a saved list exists, so defaults from the designer stay
+			// otherwise; the mask text is set after it, so that the reload does not clear it.
 			if (rg.edMaskList != null) 
 			{
 				this.comboBoxMask.Items.Clear();
 				this.comboBoxMask.Items.AddRange(rg.edMaskList);
 			}
+			this.comboBoxMask.Text = rg.edMaskValue;
 			if (rg.edCustomCharSetList != null) 
 			{
 				this.comboBoxCustomCharSet.Items.Clear();

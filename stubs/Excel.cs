@@ -342,6 +342,7 @@ namespace Microsoft.Office.Interop.Excel
 		internal readonly Dictionary<Point, object> formats = new Dictionary<Point, object>();
 		internal readonly HashSet<Point> unlocked = new HashSet<Point>();
 		internal Range selection;
+		private string name;
 
 		internal _Worksheet(_Workbook book, string name)
 		{
@@ -350,7 +351,20 @@ namespace Microsoft.Office.Interop.Excel
 			this.selection = new Range(this, new[] { new Rectangle(1, 1, 1, 1) });
 		}
 
-		public string Name { get; set; }
+		/// <summary>
+		/// As Excel, no name, one of more than 31 characters or one with : \ / ? * [ ] is refused.
+		/// </summary>
+		public string Name
+		{
+			get { return this.name; }
+			set
+			{
+				if (value.Length == 0 || value.Length > 31 || value.IndexOfAny(@":\/?*[]".ToCharArray()) >= 0)
+					throw _Application.fail();
+				this.name = value;
+			}
+		}
+
 		public _Workbook Parent { get; }
 		public bool ProtectContents { get; private set; }
 		public Range Cells { get { return new Range(this, new[] { new Rectangle(1, 1, 16384, 1048576) }); } }

@@ -31,7 +31,8 @@ namespace AddinExpress.AddIns.Windows
 		}
 
 		/// <summary>
-		/// Returns true when the window was disabled before.
+		/// Returns true when the window was disabled before. A window that is disabled already,
+		/// through its parent too, keeps its own state, as WinForms keeps it apart from Windows'.
 		/// </summary>
 		public static bool EnableWindow(IntPtr hWnd, bool bEnable)
 		{
@@ -39,7 +40,8 @@ namespace AddinExpress.AddIns.Windows
 			if (control == null)
 				return false;
 			bool wasDisabled = !control.Enabled;
-			control.Enabled = bEnable;
+			if (wasDisabled == bEnable)
+				control.Enabled = bEnable;
 			return wasDisabled;
 		}
 

@@ -24,6 +24,7 @@ namespace xlRandomFill.Tests
 		private static Control ui;
 		private readonly Queue<Action<Form>> answers = new Queue<Action<Form>>();
 		private readonly HashSet<Form> answered = new HashSet<Form>();
+		private readonly Dictionary<Form, DateTime> progress = new Dictionary<Form, DateTime>();
 
 		public Excel.Application Excel;
 		public AddinModule Module;
@@ -208,6 +209,11 @@ namespace xlRandomFill.Tests
 		{
 			foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
 			{
+				// A progress dialog still up after 20 seconds is cancelled, so a fill that spins fails.
+				if (form.Controls.OfType<ProgressBar>().Any() && !this.progress.ContainsKey(form))
+					this.progress[form] = DateTime.Now;
+				else if (form.Controls.OfType<ProgressBar>().Any() && DateTime.Now - this.progress[form] > TimeSpan.FromSeconds(20))
+					form.CancelButton.PerformClick();
 				if (!form.Modal || !form.Visible || this.answered.Contains(form) || form.Controls.OfType<ProgressBar>().Any())
 					continue;
 				this.answered.Add(form);

@@ -91,6 +91,14 @@ namespace xlRandomFill.Tests
 				DateTime[] dates = h.Cells("A1:A8").Select(v => DateTime.Parse((string)v)).ToArray();
 				Assert.All(dates, d => Assert.InRange(d, new DateTime(2024, 1, 1), new DateTime(2024, 3, 31)));
 				Assert.DoesNotContain(dates, d => d.DayOfWeek == DayOfWeek.Saturday || d.DayOfWeek == DayOfWeek.Sunday);
+
+				// Weekend days only: January has 8 of them for 10 cells, and each cell gets one.
+				pane.checkBoxWeekend.Checked = true;
+				pane.checkBoxWorkday.Checked = false;
+				pane.dateTo.Value = new DateTime(2024, 1, 31);
+				h.Generate("B1:B10");
+				dates = h.Cells("B1:B10").Select(v => DateTime.Parse((string)v)).ToArray();
+				Assert.All(dates, d => Assert.True(d.Month == 1 && (d.DayOfWeek == DayOfWeek.Saturday || d.DayOfWeek == DayOfWeek.Sunday)));
 			});
 		}
 
@@ -186,11 +194,18 @@ namespace xlRandomFill.Tests
 			Host.Run(h =>
 			{
 				h.Excel.AddCustomList(new[] { "North", "South" }, Type.Missing);
+				h.Excel.AddCustomList(new[] { new string('n', 31) }, Type.Missing);
 				h.Open();
 				h.Expand("expandablePanelCustom");
 				h.Get<Table>("treeCustomList").Nodes[4].Focused = true;
 				h.Get<ToolStripMenuItem>("contextCreate").PerformClick();
 				Assert.Equal(new[] { "Sheet1", "South", "North" }, h.Excel.ActiveWorkbook.Worksheets.Cast<Excel._Worksheet>().Select(s => s.Name));
+
+				// Made again, a name of 31 characters is cut to make room for the number.
+				h.Get<Table>("treeCustomList").Nodes[5].Focused = true;
+				h.Get<ToolStripMenuItem>("contextCreate").PerformClick();
+				h.Get<ToolStripMenuItem>("contextCreate").PerformClick();
+				Assert.Contains(new string('n', 28) + "(1)", h.Excel.ActiveWorkbook.Worksheets.Cast<Excel._Worksheet>().Select(s => s.Name));
 			});
 		}
 
@@ -281,10 +296,16 @@ namespace xlRandomFill.Tests
 				window.Width = 300;
 				Assert.True(pane.Width >= 350);
 
+				// Opening the sections makes the windows of their controls.
+				h.Expand("expandablePanelCustom");
+				h.Expand("expandablePanelString");
 				h.Excel.EditCell(true);
 				Assert.False(h.Get<Button>("buttonNew").Enabled);
 				h.Excel.EditCell(false);
 				Assert.True(h.Get<Button>("buttonNew").Enabled);
+				// The focused built-in list can't be deleted, and the unchecked custom set stays off.
+				Assert.False(h.Get<Button>("buttonDelete").Enabled);
+				Assert.False(h.Get<ComboBox>("comboBoxCustomCharSet").Enabled);
 
 				ADXKeyFilterAction action = ADXKeyFilterAction.None;
 				pane.ADXKeyFilter += (s, e) => action = e.Action;

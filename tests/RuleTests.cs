@@ -221,6 +221,7 @@ namespace xlRandomFill.Tests
 			{
 				h.Excel.AddCustomList(new[] { "ok", "x/y" }, Type.Missing);
 				h.Excel.AddCustomList(new[] { new string('n', 32) }, Type.Missing);
+				h.Excel.AddCustomList(new[] { "9:00", "10:00" }, Type.Missing);
 				h.Open();
 				h.Expand("expandablePanelCustom");
 				Table tree = h.Get<Table>("treeCustomList");
@@ -229,7 +230,9 @@ namespace xlRandomFill.Tests
 				create.PerformClick();
 				tree.Nodes[5].Focused = true;
 				create.PerformClick();
-				Assert.Equal(2, h.Dialogs.Count(d => d.Contains("Custom List")));
+				tree.Nodes[6].Focused = true;
+				create.PerformClick();
+				Assert.Equal(3, h.Dialogs.Count(d => d.Contains("Custom List")));
 				Assert.Equal(1, h.Excel.ActiveWorkbook.Worksheets.Count);
 			});
 		}
