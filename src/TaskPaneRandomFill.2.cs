@@ -840,11 +840,11 @@ namespace AddinExpress.AddIns.xlRandomFill
             // always enabled.
             if (this.expandablePanelString.Expanded)
             {
-                // In mask mode, generating requires a non-blank mask. Otherwise at least one
-                // character source must be chosen, and the custom set only counts when it has
-                // text.
+                // In mask mode, generating requires a non-blank mask and a character to put in it.
+                // Otherwise at least one character source must be chosen, and the custom set only
+                // counts when it has text.
                 if (this.radioMask.Checked)
-                        this.buttonGenerate.Enabled = this.comboBoxMask.Text.Trim().Length > 0;
+                        this.buttonGenerate.Enabled = this.comboBoxMask.Text.Trim().Length > 0 && this.generateBaseString().Length > 0;
                 else
                         this.buttonGenerate.Enabled = this.checkBoxAZ.Checked || this.checkBoxAZShift.Checked || (this.checkBoxCustom.Checked && this.comboBoxCustomCharSet.Text.Length > 0) ||
                         (this.checkBoxDigits.Checked || this.checkBoxSpace.Checked || this.checkBoxSymbol.Checked) || this.checkBoxHexadecimal.Checked;

@@ -1,6 +1,6 @@
 // Stand-in for the free Mersenne Twister of CenterSpace (CenterSpace.Free.MersenneTwister): MT19937
-// of Matsumoto and Nishimura, written from the algorithm's definition, behind System.Random's
-// contract (upper bounds exclusive).
+// of Matsumoto and Nishimura, written from the algorithm's definition. Its callers pass the last
+// value they want as the upper bound (Next(0, Count - 1) for an index), so upper bounds are included.
 using System;
 
 namespace CenterSpace.Free
@@ -19,14 +19,14 @@ namespace CenterSpace.Free
 		}
 
 		/// <summary>
-		/// In [minValue, maxValue): a 32-bit draw scaled by the span stays below maxValue for
-		/// every span up to the whole int range.
+		/// In [minValue, maxValue]: a 32-bit draw scaled by the span stays within it for every
+		/// span up to the whole int range.
 		/// </summary>
 		public override int Next(int minValue, int maxValue)
 		{
 			if (minValue > maxValue)
 				throw new ArgumentOutOfRangeException("minValue");
-			return (int)(minValue + (long)(((ulong)this.genrand() * (ulong)((long)maxValue - minValue)) >> 32));
+			return (int)(minValue + (long)(((ulong)this.genrand() * (ulong)((long)maxValue - minValue + 1)) >> 32));
 		}
 
 		public override int Next(int maxValue)

@@ -54,6 +54,12 @@ namespace xlRandomFill.Tests
 				Assert.All(values, v => Assert.InRange(Convert.ToInt32(v), 1, 10));
 				Assert.Equal(10, values.Distinct().Count());
 				Assert.Contains(h.Dialogs, d => d.Contains("trial"));
+
+				// Without Unique, each bound comes up too.
+				pane.checkBoxUniqueValuesInt.Checked = false;
+				pane.spinnerFromInt.Value = 2;
+				h.Generate("C1:C40");
+				Assert.Equal(new object[] { 1, 2 }, h.Cells("C1:C40").Distinct().OrderBy(v => v));
 			});
 		}
 

@@ -119,6 +119,10 @@ namespace xlRandomFill.Tests
 				h.Get<RadioButton>("radioMask").Checked = true;
 				h.Get<ComboBox>("comboBoxMask").Text = "  ";
 				Assert.False(generate.Enabled);
+				// A mask needs a character source too.
+				h.Get<ComboBox>("comboBoxMask").Text = "ID-??";
+				h.Get<CheckBox>("checkBoxCustom").Checked = false;
+				Assert.False(generate.Enabled);
 			});
 		}
 
