@@ -195,7 +195,7 @@ namespace AddinExpress.AddIns.xlRandomFill
                                                             {
                                                                 if (strCount == 0)
                                                                 {
-                                                                    ValueIndex = random.Next(0, 2);
+                                                                    ValueIndex = random.Next(0, 3);
                                                                     if (ValueIndex == 1 || ValueIndex == 3)
                                                                     {
                                                                         result_ = false;
@@ -237,7 +237,7 @@ namespace AddinExpress.AddIns.xlRandomFill
                                                             }
                                                             else
                                                             {
-                                                                ValueIndex = random.Next(0, 2);
+                                                                ValueIndex = random.Next(0, 3);
                                                                 if (ValueIndex == 1 || ValueIndex == 3)
                                                                 {
                                                                     if (this.comboBoxBoolean.SelectedIndex == 0)

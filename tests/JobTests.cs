@@ -121,6 +121,11 @@ namespace xlRandomFill.Tests
 				object[] values = h.Cells("A1:A4");
 				Assert.Equal(new[] { "NO", "YES" }, values.Take(2).Cast<string>().OrderBy(v => v));
 				Assert.Equal(new object[] { null, null }, values.Skip(2));
+
+				// Without Unique, NO and YES come up about as often.
+				pane.checkBoxUniqueValuesBool.Checked = false;
+				h.Generate("B1:B600");
+				Assert.InRange(h.Cells("B1:B600").Count(v => (string)v == "NO"), 250, 350);
 			});
 		}
 
