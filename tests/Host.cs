@@ -210,11 +210,12 @@ namespace xlRandomFill.Tests
 			foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
 			{
 				// A progress dialog still up after 20 seconds is cancelled, so a fill that spins fails.
-				if (form.Controls.OfType<ProgressBar>().Any() && !this.progress.ContainsKey(form))
+				bool progressing = form.Controls.OfType<ProgressBar>().Any();
+				if (progressing && !this.progress.ContainsKey(form))
 					this.progress[form] = DateTime.Now;
-				else if (form.Controls.OfType<ProgressBar>().Any() && DateTime.Now - this.progress[form] > TimeSpan.FromSeconds(20))
+				else if (progressing && DateTime.Now - this.progress[form] > TimeSpan.FromSeconds(20))
 					form.CancelButton.PerformClick();
-				if (!form.Modal || !form.Visible || this.answered.Contains(form) || form.Controls.OfType<ProgressBar>().Any())
+				if (!form.Modal || !form.Visible || this.answered.Contains(form) || progressing)
 					continue;
 				this.answered.Add(form);
 				this.Dialogs.Add(string.Join(" ", new[] { form.Text }.Concat(form.Controls.OfType<Label>().Select(l => l.Text))));
