@@ -33,16 +33,14 @@ namespace AddinExpress.AddIns.xlRandomFill
             {
                 AddinExpress.AddIns.AdxControls.Spinner nUpDown = sender as AddinExpress.AddIns.AdxControls.Spinner;
 
-                // Despite the variable name, this holds the decimal separator of the current
-                // culture, for example "." or ",".
-                string thousandSeparator = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
+                string decimalSeparator = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
 
                 // When the old text already had two decimals (separator plus two digits, so length
                 // 3) and the new text has more, the old value is kept. For example, going from
                 // "1.25" to "1.253" stays "1.25".
-                if ((e.NewValue.ToString().Contains($"{thousandSeparator}") && e.OldValue.ToString().Contains($"{thousandSeparator}")) &&
-                    e.OldValue.ToString().Substring(e.OldValue.ToString().IndexOf($"{thousandSeparator}")).Length == 3 &&
-                    e.NewValue.ToString().Substring(e.NewValue.ToString().IndexOf($"{thousandSeparator}")).Length > 3)
+                if ((e.NewValue.ToString().Contains($"{decimalSeparator}") && e.OldValue.ToString().Contains($"{decimalSeparator}")) &&
+                    e.OldValue.ToString().Substring(e.OldValue.ToString().IndexOf($"{decimalSeparator}")).Length == 3 &&
+                    e.NewValue.ToString().Substring(e.NewValue.ToString().IndexOf($"{decimalSeparator}")).Length > 3)
                 {
                     e.NewValue = e.OldValue;
                     e.Cancel = true;
@@ -51,7 +49,7 @@ namespace AddinExpress.AddIns.xlRandomFill
                 string parsedStr = getParsedValue(sender, e.NewValue.ToString(), e.OldValue.ToString());
                 // A lone "0.", "-0" or "-0." is a valid intermediate state while typing, so it is
                 // left alone here rather than being converted back to 0.
-                if (e.NewValue.ToString() != parsedStr && nUpDown.Text != $"0{thousandSeparator}" && nUpDown.Text != $"-0" && nUpDown.Text != $"-0{thousandSeparator}")
+                if (e.NewValue.ToString() != parsedStr && nUpDown.Text != $"0{decimalSeparator}" && nUpDown.Text != $"-0" && nUpDown.Text != $"-0{decimalSeparator}")
                 {
                     // The caret position is saved before Value is set, because setting Value
                     // rewrites the text, and the caret is put back afterwards so that typing can
@@ -71,7 +69,7 @@ namespace AddinExpress.AddIns.xlRandomFill
 
                 // An entry that cannot be converted to a number ("", "-", "." or "-.") is reset to
                 // 0 and the method returns, so the Convert.ToDecimal calls below never see it.
-                if (e.NewValue.ToString() == "" || e.NewValue.ToString() == "-" || e.NewValue.ToString() == $"{thousandSeparator}" || e.NewValue.ToString() == $"-{thousandSeparator}")
+                if (e.NewValue.ToString() == "" || e.NewValue.ToString() == "-" || e.NewValue.ToString() == $"{decimalSeparator}" || e.NewValue.ToString() == $"-{decimalSeparator}")
                 {
                     nUpDown.Value = Convert.ToDecimal("0");
                     nUpDown.Select(1, 0);
@@ -228,8 +226,8 @@ namespace AddinExpress.AddIns.xlRandomFill
         private string getParsedValue(object sender, string NewValue, string OldValue)
         {
             string resStr = NewValue;
-            string thousandSeparator = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
-            if (NewValue == "" || NewValue == "-" || NewValue == thousandSeparator)
+            string decimalSeparator = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
+            if (NewValue == "" || NewValue == "-" || NewValue == decimalSeparator)
             {
                 resStr = "0";
             }
@@ -238,9 +236,9 @@ namespace AddinExpress.AddIns.xlRandomFill
                 if (NewValue.Contains("-"))
                 {
                     if (NewValue.Length > 2 &&
-                        !(NewValue.Substring(1, 1) == thousandSeparator) &&
+                        !(NewValue.Substring(1, 1) == decimalSeparator) &&
                          NewValue.Substring(1, 1) == "0" &&
-                         NewValue.Substring(2, 1) != thousandSeparator
+                         NewValue.Substring(2, 1) != decimalSeparator
                        )
                     {
                         resStr = NewValue.Remove(1, 1);
@@ -249,9 +247,9 @@ namespace AddinExpress.AddIns.xlRandomFill
                 else
                 {
                     if (NewValue.Length > 1 &&
-                       !(NewValue.Substring(0, 1) == thousandSeparator) &&
+                       !(NewValue.Substring(0, 1) == decimalSeparator) &&
                         NewValue.Substring(0, 1) == "0" &&
-                        NewValue.Substring(1, 1) != thousandSeparator
+                        NewValue.Substring(1, 1) != decimalSeparator
                       )
                     {
                         resStr = NewValue.Remove(0, 1);
@@ -259,14 +257,14 @@ namespace AddinExpress.AddIns.xlRandomFill
                 }
             }
 
-            if (resStr.Contains(thousandSeparator))
+            if (resStr.Contains(decimalSeparator))
             {
-                string sbStr = resStr.Substring(resStr.IndexOf(thousandSeparator));
+                string sbStr = resStr.Substring(resStr.IndexOf(decimalSeparator));
                 if (sbStr.Length > 3)
                 {
                     // Keeps the separator plus at most two digits. For example, "3.14159" becomes
                     // "3.14".
-                    resStr = resStr.Substring(0, resStr.IndexOf(thousandSeparator)) + resStr.Substring(resStr.IndexOf(thousandSeparator), 3);
+                    resStr = resStr.Substring(0, resStr.IndexOf(decimalSeparator)) + resStr.Substring(resStr.IndexOf(decimalSeparator), 3);
                 }
             }
 
@@ -433,7 +431,7 @@ namespace AddinExpress.AddIns.xlRandomFill
             this.SuspendLayout();
             try
             {
-                if (!this.expandablePanelnteger.Expanded && !this.expandablePanelReal.Expanded &&
+                if (!this.expandablePanelInteger.Expanded && !this.expandablePanelReal.Expanded &&
                     !this.expandablePanelDate.Expanded && !this.expandablePanelBoolean.Expanded &&
                     !this.expandablePanelCustom.Expanded && !this.expandablePanelString.Expanded)
                 {
@@ -450,7 +448,7 @@ namespace AddinExpress.AddIns.xlRandomFill
                     this.mainTemplate.UpdateAutoScrollSize();
                     return;
                 }
-                if (sender == this.expandablePanelnteger)
+                if (sender == this.expandablePanelInteger)
                 {
                     this.expandablePanelReal.Expanded = false;
                     this.expandablePanelDate.Expanded = false;
@@ -460,7 +458,7 @@ namespace AddinExpress.AddIns.xlRandomFill
                 }
                 else if (sender == this.expandablePanelReal)
                 {
-                    this.expandablePanelnteger.Expanded = false;
+                    this.expandablePanelInteger.Expanded = false;
                     this.expandablePanelDate.Expanded = false;
                     this.expandablePanelBoolean.Expanded = false;
                     this.expandablePanelCustom.Expanded = false;
@@ -469,7 +467,7 @@ namespace AddinExpress.AddIns.xlRandomFill
                 else if (sender == this.expandablePanelDate)
                 {
                     this.expandablePanelReal.Expanded = false;
-                    this.expandablePanelnteger.Expanded = false;
+                    this.expandablePanelInteger.Expanded = false;
                     this.expandablePanelBoolean.Expanded = false;
                     this.expandablePanelCustom.Expanded = false;
                     this.expandablePanelString.Expanded = false;
@@ -478,7 +476,7 @@ namespace AddinExpress.AddIns.xlRandomFill
                 {
                     this.expandablePanelReal.Expanded = false;
                     this.expandablePanelDate.Expanded = false;
-                    this.expandablePanelnteger.Expanded = false;
+                    this.expandablePanelInteger.Expanded = false;
                     this.expandablePanelCustom.Expanded = false;
                     this.expandablePanelString.Expanded = false;
                 }
@@ -487,7 +485,7 @@ namespace AddinExpress.AddIns.xlRandomFill
                     this.expandablePanelReal.Expanded = false;
                     this.expandablePanelDate.Expanded = false;
                     this.expandablePanelBoolean.Expanded = false;
-                    this.expandablePanelnteger.Expanded = false;
+                    this.expandablePanelInteger.Expanded = false;
                     this.expandablePanelString.Expanded = false;
                 }
                 else if (sender == this.expandablePanelString)
@@ -496,7 +494,7 @@ namespace AddinExpress.AddIns.xlRandomFill
                     this.expandablePanelDate.Expanded = false;
                     this.expandablePanelBoolean.Expanded = false;
                     this.expandablePanelCustom.Expanded = false;
-                    this.expandablePanelnteger.Expanded = false;
+                    this.expandablePanelInteger.Expanded = false;
 
                     // The string section needs its controls' enabled state refreshed when it
                     // opens, because that state depends on the charset and mask inputs.

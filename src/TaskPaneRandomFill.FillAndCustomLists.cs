@@ -36,13 +36,13 @@ namespace AddinExpress.AddIns.xlRandomFill
                 CenterSpace.Free.MersenneTwister random = new CenterSpace.Free.MersenneTwister((int)DateTime.Now.Ticks);
                 this.Stop = false;
                 int strCount = 0;
-                bool result_;
-                result_ = true;
+                bool firstWasTrue;
+                firstWasTrue = true;
                 // Screen updating stays off while cells are written and is always switched back on
                 // in the finally below.
                 this.ExcelApp.ScreenUpdating = false;
                 Microsoft.Office.Interop.Excel.Range range = null;
-                Microsoft.Office.Interop.Excel.Range range_ = null;
+                Microsoft.Office.Interop.Excel.Range area = null;
                 Microsoft.Office.Interop.Excel.Range rangee = null;
                 Microsoft.Office.Interop.Excel.Range saveRange_ = null;
                 Int32 ValueIndex = 0;
@@ -64,7 +64,7 @@ namespace AddinExpress.AddIns.xlRandomFill
                     // Progress is reported only once every 100 cells, and the short sleep gives
                     // the progress window time to repaint. For example, 1,000 cells give 10
                     // updates.
-                    Int32 ProgBarChangeSteep = 100;
+                    Int32 ProgBarChangeStep = 100;
                     Int32 iCount = 0;
 
                     // A multi-area selection is filled one area at a time. Values are regenerated
@@ -72,13 +72,13 @@ namespace AddinExpress.AddIns.xlRandomFill
                     Int32 cnt = adxRangeUtils.RangeAreasCount(range);
                     for (Int32 i = 1; i <= cnt; i++)
                     {
-                        if (range_ != null)
-                            adxUtils.ReleaseComObject(range_);
+                        if (area != null)
+                            adxUtils.ReleaseComObject(area);
                         Microsoft.Office.Interop.Excel.Areas areas = range.Areas;
-                        range_ = areas[i];
+                        area = areas[i];
                         adxUtils.ReleaseComObject(areas);
 
-                        this.generateValues(valueTag, Convert.ToInt32(adxRangeUtils.CellsCount(range_)), e);
+                        this.generateValues(valueTag, Convert.ToInt32(adxRangeUtils.CellsCount(area)), e);
                         // ValueIndex starts at the list size. In the float and date cases, while
                         // the list size still equals the area's cell count, the index steps down
                         // by one from here instead of being drawn at random.
@@ -87,11 +87,11 @@ namespace AddinExpress.AddIns.xlRandomFill
                         // All values for an area are collected in a rows-by-columns array first.
                         // They are then written with a single Value assignment in the finally,
                         // which avoids one COM call per cell.
-                        object[,] arr = new object[adxRangeUtils.RowsCount(range_), adxRangeUtils.ColumnsCount(range_)];
+                        object[,] arr = new object[adxRangeUtils.RowsCount(area), adxRangeUtils.ColumnsCount(area)];
                         try
                         {
-                            Int32 rows = adxRangeUtils.RowsCount(range_);
-                            Int32 columns = adxRangeUtils.ColumnsCount(range_);
+                            Int32 rows = adxRangeUtils.RowsCount(area);
+                            Int32 columns = adxRangeUtils.ColumnsCount(area);
                             switch (valueTag)
                             {
                                 case 10: //------ FILL INTEGER
@@ -114,7 +114,7 @@ namespace AddinExpress.AddIns.xlRandomFill
                                                     return;
                                                 iCount = iCount + 1;
                                                 ProgBarChangeHelp = ProgBarChangeHelp + 1;
-                                                if (ProgBarChangeHelp >= ProgBarChangeSteep)
+                                                if (ProgBarChangeHelp >= ProgBarChangeStep)
                                                 {
                                                     Thread.Sleep(10);
                                                     ProgBarChangeHelp = 0;
@@ -159,7 +159,7 @@ namespace AddinExpress.AddIns.xlRandomFill
                                                                 // values takes the value at index 2 first. After
                                                                 // that, either the list shrinks (unique) or the
                                                                 // index keeps stepping down.
-                                                                if (ValuesList.Count == adxRangeUtils.CellsCount(range_))
+                                                                if (ValuesList.Count == adxRangeUtils.CellsCount(area))
                                                                     ValueIndex = ValueIndex - 1;
                                                                 else
                                                                     ValueIndex = random.Next(0, ValuesList.Count - 1);
@@ -174,7 +174,7 @@ namespace AddinExpress.AddIns.xlRandomFill
                                                         {
                                                             if (ValuesList.Count > 0)
                                                             {
-                                                                if (ValuesList.Count == adxRangeUtils.CellsCount(range_))
+                                                                if (ValuesList.Count == adxRangeUtils.CellsCount(area))
                                                                     ValueIndex = ValueIndex - 1;
                                                                 else
                                                                     ValueIndex = random.Next(0, ValuesList.Count - 1);
@@ -198,7 +198,7 @@ namespace AddinExpress.AddIns.xlRandomFill
                                                                     ValueIndex = random.Next(0, 3);
                                                                     if (ValueIndex == 1 || ValueIndex == 3)
                                                                     {
-                                                                        result_ = false;
+                                                                        firstWasTrue = false;
                                                                         // Combo index 0 writes TRUE/FALSE; any other
                                                                         // selection writes YES/NO.
                                                                         if (this.comboBoxBoolean.SelectedIndex == 0)
@@ -208,7 +208,7 @@ namespace AddinExpress.AddIns.xlRandomFill
                                                                     }
                                                                     else
                                                                     {
-                                                                        result_ = true;
+                                                                        firstWasTrue = true;
                                                                         if (this.comboBoxBoolean.SelectedIndex == 0)
                                                                             arr[r - 1, c - 1] = "TRUE";
                                                                         else
@@ -218,7 +218,7 @@ namespace AddinExpress.AddIns.xlRandomFill
 
                                                                 if (strCount == 1)
                                                                 {
-                                                                    if (result_ == p)
+                                                                    if (firstWasTrue == p)
                                                                     {
                                                                         if (this.comboBoxBoolean.SelectedIndex == 0)
                                                                             arr[r - 1, c - 1] = "FALSE";
@@ -336,14 +336,14 @@ namespace AddinExpress.AddIns.xlRandomFill
                                 case 50:
                                 case 60:
                                 case 90:
-                                    range_.Value = arr;
+                                    area.Value = arr;
                                     break;
                                 case 80:
                                     // The text format is set before the values are assigned, so
                                     // generated strings that look like numbers or dates stay as
                                     // text.
-                                    range_.NumberFormat = "@";
-                                    range_.Value = arr;
+                                    area.NumberFormat = "@";
+                                    area.Value = arr;
                                     break;
                                 case 100:
                                     // saveRange_ is only selected again when it was assigned.
@@ -364,8 +364,8 @@ namespace AddinExpress.AddIns.xlRandomFill
                     // references outlive the call.
                     if (range != null)
                         adxUtils.ReleaseComObject(range);
-                    if (range_ != null)
-                        adxUtils.ReleaseComObject(range_);
+                    if (area != null)
+                        adxUtils.ReleaseComObject(area);
                     if (rangee != null)
                         adxUtils.ReleaseComObject(rangee);
                     if (saveRange_ != null)
@@ -422,7 +422,7 @@ namespace AddinExpress.AddIns.xlRandomFill
         }
         private void doAddToCustomList()
         {
-            Microsoft.Office.Interop.Excel.Range range_ = null;
+            Microsoft.Office.Interop.Excel.Range area = null;
             Microsoft.Office.Interop.Excel.Range range = null;
             Microsoft.Office.Interop.Excel.Range rangeAddress = null;
             try
@@ -444,21 +444,21 @@ namespace AddinExpress.AddIns.xlRandomFill
                         // area, and that order becomes the order of the custom list.
                         for (Int32 i = 1; i <= areas.Count; i++)
                         {
-                            if(range_ != null)
-                                adxUtils.ReleaseComObject(range_);
-                            range_ = areas[i];
+                            if(area != null)
+                                adxUtils.ReleaseComObject(area);
+                            area = areas[i];
 
-                            Microsoft.Office.Interop.Excel.Range Rows = range_.Rows;
+                            Microsoft.Office.Interop.Excel.Range Rows = area.Rows;
                             try
                             {
                                 for (Int32 n = 1; n <= Rows.Count; n++)
                                 {
-                                    Microsoft.Office.Interop.Excel.Range Columns = range_.Columns;
+                                    Microsoft.Office.Interop.Excel.Range Columns = area.Columns;
                                     try
                                     {
                                         for (Int32 j = 1; j <= Columns.Count; j++)
                                         {
-                                            if (Convert.ToString((range_.Cells[n, j] as Microsoft.Office.Interop.Excel.Range).Text).ToString().Trim() != "")
+                                            if (Convert.ToString((area.Cells[n, j] as Microsoft.Office.Interop.Excel.Range).Text).ToString().Trim() != "")
                                             {
                                                 // The array grows by one element per non-blank cell.
                                                 // Blank or whitespace-only cells are skipped.
@@ -466,12 +466,12 @@ namespace AddinExpress.AddIns.xlRandomFill
                                                 // Date cells are stored as short date strings in the
                                                 // current culture; all other cells use their value's
                                                 // ToString().
-                                                if ((range_.Cells[n, j] as Microsoft.Office.Interop.Excel.Range).Value is DateTime)
+                                                if ((area.Cells[n, j] as Microsoft.Office.Interop.Excel.Range).Value is DateTime)
                                                 {
-                                                    DateTime d = (DateTime)(range_.Cells[n, j] as Microsoft.Office.Interop.Excel.Range).Value;
+                                                    DateTime d = (DateTime)(area.Cells[n, j] as Microsoft.Office.Interop.Excel.Range).Value;
                                                     s_Values.SetValue(d.ToShortDateString(), cnt);
                                                 }
-                                                else s_Values.SetValue(((range_.Cells[n, j] as Microsoft.Office.Interop.Excel.Range).Value).ToString(), cnt);
+                                                else s_Values.SetValue(((area.Cells[n, j] as Microsoft.Office.Interop.Excel.Range).Value).ToString(), cnt);
                                                 cnt++;
                                             }
                                         }
@@ -511,7 +511,7 @@ namespace AddinExpress.AddIns.xlRandomFill
                     catch (System.Runtime.InteropServices.COMException ex)
                     {
                         AddinManager.Logger.AddException("doAddToCustomList()", ex);
-                        Messages.ShowInformation(AddinImages.random_generator_all_16_64, messages.errVrongDataType, strings.ProductNameShort);
+                        Messages.ShowInformation(AddinImages.random_generator_all_16_64, messages.errWrongDataType, strings.ProductNameShort);
                     }
                     catch { }
                     this.getCustomListContent(n_Item == null ? 0 : (int)n_Item.GetValue(tableColumnID), true);
@@ -523,8 +523,8 @@ namespace AddinExpress.AddIns.xlRandomFill
                     adxUtils.ReleaseComObject(rangeAddress);                
                 if (range != null)
                     adxUtils.ReleaseComObject(range);
-                if (range_ != null)
-                    adxUtils.ReleaseComObject(range_);
+                if (area != null)
+                    adxUtils.ReleaseComObject(area);
             }
         }
         /// <summary>

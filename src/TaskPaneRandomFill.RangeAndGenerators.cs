@@ -261,7 +261,7 @@ namespace AddinExpress.AddIns.xlRandomFill
 					// take a long time.
 					if (adxRangeUtils.CellsCount(target) > 10000)
 					{
-						if (Messages.ShowInformation(AddinImages.random_generator_all_16_64, xlRandomFill.Localization.messages.msgLongTimePocess, xlRandomFill.Localization.strings.ProductNameShort, MessageBoxButtons.OKCancel) == DialogResult.Cancel)
+						if (Messages.ShowInformation(AddinImages.random_generator_all_16_64, xlRandomFill.Localization.messages.msgLongTimeProcess, xlRandomFill.Localization.strings.ProductNameShort, MessageBoxButtons.OKCancel) == DialogResult.Cancel)
 						{
 							return;
 						}
@@ -292,7 +292,7 @@ namespace AddinExpress.AddIns.xlRandomFill
 
 			// The number passed to the progress dialog selects the data kind to generate, chosen
 			// by whichever panel is expanded; if none is expanded nothing is filled.
-			if (this.expandablePanelnteger.Expanded)
+			if (this.expandablePanelInteger.Expanded)
 			{
 				ProgressForm.DialogExecuteThread(new ProgressMethod(fillRange),
 					true, 10, xlRandomFill.Localization.strings.ProductNameShort);

@@ -74,7 +74,7 @@ namespace AddinExpress.AddIns.xlRandomFill
 		private ExpandablePanel expandablePanelBoolean;
 		private ExpandablePanel expandablePanelDate;
 		private ExpandablePanel expandablePanelReal;
-		private ExpandablePanel expandablePanelnteger;
+		private ExpandablePanel expandablePanelInteger;
 		private Panel panelReal;
 		private Panel panelDate;
 		private Label labelTo;
@@ -212,7 +212,7 @@ namespace AddinExpress.AddIns.xlRandomFill
 
             // Generate stays disabled while every data-type panel is collapsed, because no kind of
             // value is then selected to fill with.
-            if (this.expandablePanelnteger.Expanded == false
+            if (this.expandablePanelInteger.Expanded == false
                 && this.expandablePanelReal.Expanded == false
                 && this.expandablePanelDate.Expanded == false
                 && this.expandablePanelBoolean.Expanded == false
@@ -293,7 +293,7 @@ namespace AddinExpress.AddIns.xlRandomFill
 			this.labelToReal.Text = AddinExpress.AddIns.xlRandomFill.Localization.ui.labelControlToText;
 			this.checkBoxUniqueValuesReal.Text = AddinExpress.AddIns.xlRandomFill.Localization.ui.UniqueValuesCaption;
 
-			this.expandablePanelnteger.Caption = AddinExpress.AddIns.xlRandomFill.Localization.ui.expandablePanelntegerCaption;
+			this.expandablePanelInteger.Caption = AddinExpress.AddIns.xlRandomFill.Localization.ui.expandablePanelIntegerCaption;
 
 			this.checkBoxUniqueValuesInt.Text = AddinExpress.AddIns.xlRandomFill.Localization.ui.UniqueValuesCaption;
 			this.labelTo.Text = AddinExpress.AddIns.xlRandomFill.Localization.ui.labelControlToText;
@@ -328,12 +328,12 @@ namespace AddinExpress.AddIns.xlRandomFill
 			{	
 				excelEventsDisabled = false;
 				
-				object selectedExncelObj;
-	            selectedExncelObj=ExcelApp.Selection;
-	            if(selectedExncelObj!=null && selectedExncelObj is Microsoft.Office.Interop.Excel.Range)
+				object selectedExcelObj;
+	            selectedExcelObj=ExcelApp.Selection;
+	            if(selectedExcelObj!=null && selectedExcelObj is Microsoft.Office.Interop.Excel.Range)
 	            {
                     // The local (user-language) address form is stored, not the A1 English form.
-                    usedRangeAddress = AddinExpress.AddIns.XL.adxRangeUtils.GetLocalAddress((selectedExncelObj as Microsoft.Office.Interop.Excel.Range));
+                    usedRangeAddress = AddinExpress.AddIns.XL.adxRangeUtils.GetLocalAddress((selectedExcelObj as Microsoft.Office.Interop.Excel.Range));
 	            }
 				return true;	
 			}
@@ -410,7 +410,7 @@ namespace AddinExpress.AddIns.xlRandomFill
 			rg.rbMask = this.radioMask.Checked;
 			rg.edLengthValue = Convert.ToInt32(spinnerLength.Value);
 			rg.edMaskValue = this.comboBoxMask.Text;
-			rg.IntegerContainer = this.expandablePanelnteger.Expanded;
+			rg.IntegerContainer = this.expandablePanelInteger.Expanded;
 			rg.RealContainer = this.expandablePanelReal.Expanded;
 			rg.DateContainer = this.expandablePanelDate.Expanded;
 			rg.BooleanContainer = this.expandablePanelBoolean.Expanded;
@@ -473,7 +473,7 @@ namespace AddinExpress.AddIns.xlRandomFill
 			this.checkBoxUniqueValuesReal.Checked = rg.isUniqueValuesReal;
 			this.checkBoxUniqueValuesDate.Checked = rg.isUniqueValuesDate;
 			this.checkBoxUniqueValuesBool.Checked = rg.isUniqueValuesBool;
-			this.expandablePanelnteger.Expanded = rg.IntegerContainer;
+			this.expandablePanelInteger.Expanded = rg.IntegerContainer;
 			this.expandablePanelReal.Expanded = rg.RealContainer;
 			this.expandablePanelDate.Expanded = rg.DateContainer;
 			this.expandablePanelBoolean.Expanded = rg.BooleanContainer;

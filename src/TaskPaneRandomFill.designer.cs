@@ -72,7 +72,7 @@ namespace AddinExpress.AddIns.xlRandomFill
             spinnerFromReal = new AdxControls.Spinner();
             checkBoxUniqueValuesReal = new AdxControls.CheckBox();
             spinnerToReal = new AdxControls.Spinner();
-            expandablePanelnteger = new AdxControls.ExpandablePanel();
+            expandablePanelInteger = new AdxControls.ExpandablePanel();
             panelInteger = new AdxControls.Panel();
             panelInteger2 = new AdxControls.Panel();
             checkBoxUniqueValuesInt = new AdxControls.CheckBox();
@@ -103,7 +103,7 @@ namespace AddinExpress.AddIns.xlRandomFill
             expandablePanelReal.PanelControls.SuspendLayout();
             panelReal.SuspendLayout();
             panelReal3.SuspendLayout();
-            expandablePanelnteger.PanelControls.SuspendLayout();
+            expandablePanelInteger.PanelControls.SuspendLayout();
             panelInteger.SuspendLayout();
             panelInteger2.SuspendLayout();
             contextMenu.SuspendLayout();
@@ -202,7 +202,7 @@ namespace AddinExpress.AddIns.xlRandomFill
             this.panelAllControls.Controls.Add(this.expandablePanelBoolean);
             this.panelAllControls.Controls.Add(this.expandablePanelDate);
             this.panelAllControls.Controls.Add(this.expandablePanelReal);
-            this.panelAllControls.Controls.Add(this.expandablePanelnteger);
+            this.panelAllControls.Controls.Add(this.expandablePanelInteger);
             this.panelAllControls.Dock = DockStyle.Fill;
             this.panelAllControls.Location = new Point(0, 0);
             this.panelAllControls.Name = "panelAllControls";
@@ -1081,38 +1081,38 @@ namespace AddinExpress.AddIns.xlRandomFill
 															131072});
             this.spinnerToReal.ValueChanging += new ValueChangingEventHandler(this.onSpinnerFromReal_ValueChanging);
             // 
-            // expandablePanelnteger
+            // expandablePanelInteger
             // 
-            this.expandablePanelnteger.BackColor = Color.FromArgb(250, 250, 250);
-            this.expandablePanelnteger.BottomLineVisible = false;
-            this.expandablePanelnteger.Caption = "Integer";
-            this.expandablePanelnteger.DefaultHeight = 125;
-            this.expandablePanelnteger.Description = "Specify the percentage or number of columns to be selected below.";
-            this.expandablePanelnteger.Dock = DockStyle.Top;
-            this.expandablePanelnteger.Expanded = true;
-            this.expandablePanelnteger.Font = new Font("Segoe UI", 9F, FontStyle.Regular,
+            this.expandablePanelInteger.BackColor = Color.FromArgb(250, 250, 250);
+            this.expandablePanelInteger.BottomLineVisible = false;
+            this.expandablePanelInteger.Caption = "Integer";
+            this.expandablePanelInteger.DefaultHeight = 125;
+            this.expandablePanelInteger.Description = "Specify the percentage or number of columns to be selected below.";
+            this.expandablePanelInteger.Dock = DockStyle.Top;
+            this.expandablePanelInteger.Expanded = true;
+            this.expandablePanelInteger.Font = new Font("Segoe UI", 9F, FontStyle.Regular,
                                                         GraphicsUnit.Point, ((Byte)(204)));
-            this.expandablePanelnteger.HeaderLineVisible = true;
-            this.expandablePanelnteger.Location = new Point(0, 0);
-            this.expandablePanelnteger.Name = "expandablePanelnteger";
+            this.expandablePanelInteger.HeaderLineVisible = true;
+            this.expandablePanelInteger.Location = new Point(0, 0);
+            this.expandablePanelInteger.Name = "expandablePanelInteger";
             // 
-            // expandablePanelnteger.PanelControls
+            // expandablePanelInteger.PanelControls
             // 
-            this.expandablePanelnteger.PanelControls.BackColor = Color.FromArgb(250, 250, 250);
-            this.expandablePanelnteger.PanelControls.Controls.Add(this.panelInteger);
-            this.expandablePanelnteger.PanelControls.Dock = DockStyle.Fill;
-            this.expandablePanelnteger.PanelControls.Location = new Point(0, 42);
-            this.expandablePanelnteger.PanelControls.Name = "panelControls";
-            this.expandablePanelnteger.PanelControls.PanelType = PanelType.Default;
-            this.expandablePanelnteger.PanelControls.Size = new Size(333, 83);
-            this.expandablePanelnteger.PanelControls.TabIndex = 2;
-            this.expandablePanelnteger.PanelControls.Text = null;
-            this.expandablePanelnteger.ShowDescription = false;
-            this.expandablePanelnteger.Size = new Size(333, 125);
-            this.expandablePanelnteger.TabIndex = 1;
-            this.expandablePanelnteger.Tag = "101";
-            this.expandablePanelnteger.UseDefaultStyle = true;
-            this.expandablePanelnteger.ExpandedChanged += new EventHandler(this.onExpandablePanel_ExpandedChanged);
+            this.expandablePanelInteger.PanelControls.BackColor = Color.FromArgb(250, 250, 250);
+            this.expandablePanelInteger.PanelControls.Controls.Add(this.panelInteger);
+            this.expandablePanelInteger.PanelControls.Dock = DockStyle.Fill;
+            this.expandablePanelInteger.PanelControls.Location = new Point(0, 42);
+            this.expandablePanelInteger.PanelControls.Name = "panelControls";
+            this.expandablePanelInteger.PanelControls.PanelType = PanelType.Default;
+            this.expandablePanelInteger.PanelControls.Size = new Size(333, 83);
+            this.expandablePanelInteger.PanelControls.TabIndex = 2;
+            this.expandablePanelInteger.PanelControls.Text = null;
+            this.expandablePanelInteger.ShowDescription = false;
+            this.expandablePanelInteger.Size = new Size(333, 125);
+            this.expandablePanelInteger.TabIndex = 1;
+            this.expandablePanelInteger.Tag = "101";
+            this.expandablePanelInteger.UseDefaultStyle = true;
+            this.expandablePanelInteger.ExpandedChanged += new EventHandler(this.onExpandablePanel_ExpandedChanged);
             // 
             // panelInteger
             // 
@@ -1330,7 +1330,7 @@ namespace AddinExpress.AddIns.xlRandomFill
             this.panelReal.ResumeLayout(false);
             this.panelReal3.ResumeLayout(false);
             this.panelReal3.PerformLayout();
-            this.expandablePanelnteger.PanelControls.ResumeLayout(false);
+            this.expandablePanelInteger.PanelControls.ResumeLayout(false);
             this.panelInteger.ResumeLayout(false);
             this.panelInteger2.ResumeLayout(false);
             this.panelInteger2.PerformLayout();

@@ -30,7 +30,7 @@ namespace xlRandomFill.Tests
 				TaskPaneRandomFill pane = h.Open();
 				Assert.True(pane.Visible);
 				Assert.True(h.Get<ExpandablePanel>("expandablePanelReal").Expanded);
-				Assert.False(h.Get<ExpandablePanel>("expandablePanelnteger").Expanded);
+				Assert.False(h.Get<ExpandablePanel>("expandablePanelInteger").Expanded);
 				Assert.Equal(2.5m, h.Get<Spinner>("spinnerFromReal").Value);
 
 				h.Excel.ActiveWindow.WindowState = Excel.XlWindowState.xlMinimized;
@@ -269,7 +269,7 @@ namespace xlRandomFill.Tests
 			Host.Run(h =>
 			{
 				h.Open();
-				ExpandablePanel integer = h.Get<ExpandablePanel>("expandablePanelnteger");
+				ExpandablePanel integer = h.Get<ExpandablePanel>("expandablePanelInteger");
 				ExpandablePanel date = h.Get<ExpandablePanel>("expandablePanelDate");
 				Func<ExpandablePanel, Button> caption = p => p.Controls.OfType<Button>().First();
 				caption(date).PerformClick();

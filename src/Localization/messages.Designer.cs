@@ -62,9 +62,9 @@ namespace AddinExpress.AddIns.xlRandomFill.Localization {
         /// <summary>
         ///   Looks up a localized string similar to Wrong data type.
         /// </summary>
-        internal static string errVrongDataType {
+        internal static string errWrongDataType {
             get {
-                return ResourceManager.GetString("errVrongDataType", resourceCulture);
+                return ResourceManager.GetString("errWrongDataType", resourceCulture);
             }
         }
         
@@ -107,9 +107,9 @@ namespace AddinExpress.AddIns.xlRandomFill.Localization {
         /// <summary>
         ///   Looks up a localized string similar to The process may take a long time to complete. Please wait..
         /// </summary>
-        internal static string msgLongTimePocess {
+        internal static string msgLongTimeProcess {
             get {
-                return ResourceManager.GetString("msgLongTimePocess", resourceCulture);
+                return ResourceManager.GetString("msgLongTimeProcess", resourceCulture);
             }
         }
         

@@ -7,15 +7,15 @@ namespace AddinExpress.AddIns.xlRandomFill.Localization {
 	/// ResourceManager.
 	/// </summary>
 	public class strings {
-		private static ResourceManager transcore;
+		private static ResourceManager resourceMan;
 		public static ResourceManager ResourceManager {
 			get {
 				#pragma warning disable 618
 				// Created lazily on first access; later calls return the same instance.
-				if (object.ReferenceEquals(transcore, null)) transcore = new ResourceManager("xlRandomFill.Localization.strings", typeof(AddinExpress.AddIns.xlRandomFill.Localization.strings).Assembly);
+				if (object.ReferenceEquals(resourceMan, null)) resourceMan = new ResourceManager("xlRandomFill.Localization.strings", typeof(AddinExpress.AddIns.xlRandomFill.Localization.strings).Assembly);
 				#pragma warning restore 618
-				Debug.Assert(transcore != null, "", "The Resource Manager has not been created");
-				return transcore;
+				Debug.Assert(resourceMan != null, "", "The Resource Manager has not been created");
+				return resourceMan;
 			}
 		}
 		public static string ProductName {

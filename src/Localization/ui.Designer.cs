@@ -323,9 +323,9 @@ namespace AddinExpress.AddIns.xlRandomFill.Localization {
         /// <summary>
         ///   Looks up a localized string similar to N - CInteger.
         /// </summary>
-        internal static string expandablePanelntegerCaption {
+        internal static string expandablePanelIntegerCaption {
             get {
-                return ResourceManager.GetString("expandablePanelntegerCaption", resourceCulture);
+                return ResourceManager.GetString("expandablePanelIntegerCaption", resourceCulture);
             }
         }
         
