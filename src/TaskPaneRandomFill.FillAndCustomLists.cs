@@ -19,7 +19,6 @@ namespace AddinExpress.AddIns.xlRandomFill
 	{
         private void fillRange(ProgressValueArgs e)
         {
-            bool p = true;
             // The active window is disabled for the whole fill so the user cannot edit the
             // workbook while cells are written; the outer finally always re-enables it, even when
             // the fill fails.
@@ -36,14 +35,12 @@ namespace AddinExpress.AddIns.xlRandomFill
                 CenterSpace.Free.MersenneTwister random = new CenterSpace.Free.MersenneTwister((int)DateTime.Now.Ticks);
                 this.Stop = false;
                 int strCount = 0;
-                bool firstWasTrue;
-                firstWasTrue = true;
+                bool firstWasTrue = true;
                 // Screen updating stays off while cells are written and is always switched back on
                 // in the finally below.
                 this.ExcelApp.ScreenUpdating = false;
                 Microsoft.Office.Interop.Excel.Range range = null;
                 Microsoft.Office.Interop.Excel.Range area = null;
-                Microsoft.Office.Interop.Excel.Range rangee = null;
                 Microsoft.Office.Interop.Excel.Range saveRange_ = null;
                 Int32 ValueIndex = 0;
                 try
@@ -188,9 +185,9 @@ namespace AddinExpress.AddIns.xlRandomFill
                                                     case 50:
                                                         {
                                                             // For unique yes/no values, the first cell gets a
-                                                            // random value and the second cell the opposite one
-                                                            // (p is true). strCount then exceeds 1, so any
-                                                            // further cells receive nothing and stay empty.
+                                                            // random value and the second cell the opposite one.
+                                                            // strCount then exceeds 1, so any further cells
+                                                            // receive nothing and stay empty.
                                                             if (checkBoxUniqueValuesBool.Checked)
                                                             {
                                                                 if (strCount == 0)
@@ -218,7 +215,7 @@ namespace AddinExpress.AddIns.xlRandomFill
 
                                                                 if (strCount == 1)
                                                                 {
-                                                                    if (firstWasTrue == p)
+                                                                    if (firstWasTrue)
                                                                     {
                                                                         if (this.comboBoxBoolean.SelectedIndex == 0)
                                                                             arr[r - 1, c - 1] = "FALSE";
@@ -366,8 +363,6 @@ namespace AddinExpress.AddIns.xlRandomFill
                         adxUtils.ReleaseComObject(range);
                     if (area != null)
                         adxUtils.ReleaseComObject(area);
-                    if (rangee != null)
-                        adxUtils.ReleaseComObject(rangee);
                     if (saveRange_ != null)
                         adxUtils.ReleaseComObject(saveRange_);
                 }
@@ -400,7 +395,7 @@ namespace AddinExpress.AddIns.xlRandomFill
                     this.generateFloat(decimal.ToDouble(this.spinnerFromReal.Value), decimal.ToDouble(this.spinnerToReal.Value), ValuesCount, e);
                     break;
                 case 30:
-                    this.generateDate(Convert.ToDateTime(this.dateFrom.Value), Convert.ToDateTime(this.dateTo.Value), ValuesCount, e);
+                    this.generateDate(this.dateFrom.Value, this.dateTo.Value, ValuesCount, e);
                     break;
                 case 60:
                     this.generateCustomList();
@@ -424,7 +419,6 @@ namespace AddinExpress.AddIns.xlRandomFill
         {
             Microsoft.Office.Interop.Excel.Range area = null;
             Microsoft.Office.Interop.Excel.Range range = null;
-            Microsoft.Office.Interop.Excel.Range rangeAddress = null;
             try
             {
                 // Nothing is added unless a range was actually selected through the range dialog.
@@ -432,8 +426,6 @@ namespace AddinExpress.AddIns.xlRandomFill
                 {
                     Int32 cnt = 0;
                     range = adxRangeUtils.RangeByAddressLocal(this.textBoxRange.Text);
-
-                    rangeAddress = range.Cells;
 
                     string[] s_Values = new string[] { };
 
@@ -458,7 +450,7 @@ namespace AddinExpress.AddIns.xlRandomFill
                                     {
                                         for (Int32 j = 1; j <= Columns.Count; j++)
                                         {
-                                            if (Convert.ToString((area.Cells[n, j] as Microsoft.Office.Interop.Excel.Range).Text).ToString().Trim() != "")
+                                            if (Convert.ToString((area.Cells[n, j] as Microsoft.Office.Interop.Excel.Range).Text).Trim() != "")
                                             {
                                                 // The array grows by one element per non-blank cell.
                                                 // Blank or whitespace-only cells are skipped.
@@ -519,8 +511,6 @@ namespace AddinExpress.AddIns.xlRandomFill
             }
             finally
             {
-                if (rangeAddress != null)
-                    adxUtils.ReleaseComObject(rangeAddress);                
                 if (range != null)
                     adxUtils.ReleaseComObject(range);
                 if (area != null)

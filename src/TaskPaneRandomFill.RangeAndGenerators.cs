@@ -209,14 +209,14 @@ namespace AddinExpress.AddIns.xlRandomFill
 			{
 				if (this.expandablePanelDate.Expanded)
 				{
-					if (checkBoxWorkday.Checked && !checkBoxWeekend.Checked && !checkGenerateDate((DateTime)dateFrom.Value, (DateTime)dateTo.Value, false))
+					if (checkBoxWorkday.Checked && !checkBoxWeekend.Checked && !checkGenerateDate(dateFrom.Value, dateTo.Value, false))
 					{
 						Messages.ShowWarning(AddinImages.random_generator_all_16_64, xlRandomFill.Localization.messages.msgNoWorkdays, 
 							xlRandomFill.Localization.strings.ProductNameShort);
 						return;
 					}
 					
-					if (!checkBoxWorkday.Checked && checkBoxWeekend.Checked && !checkGenerateDate((DateTime)dateFrom.Value, (DateTime)dateTo.Value, true))
+					if (!checkBoxWorkday.Checked && checkBoxWeekend.Checked && !checkGenerateDate(dateFrom.Value, dateTo.Value, true))
 					{
 						Messages.ShowWarning(AddinImages.random_generator_all_16_64, xlRandomFill.Localization.messages.msgNoWeekends, 
 							xlRandomFill.Localization.strings.ProductNameShort);
@@ -428,8 +428,6 @@ namespace AddinExpress.AddIns.xlRandomFill
 
 		private bool checkGenerateDate(DateTime minValue, DateTime maxValue, bool checkWeekend)
 		{
-			bool result = false;
-
 			DateTime dateDown = minValue;
 			DateTime dateUp = maxValue;
 			if (minValue > maxValue)
@@ -453,7 +451,7 @@ namespace AddinExpress.AddIns.xlRandomFill
 				tmpDate = tmpDate.AddDays(1);
 			}
 
-			return result;
+			return false;
 		}
 
 		private void generateDate(DateTime MinValue, DateTime MaxValue, int AValuesCount, ProgressValueArgs e)
@@ -622,7 +620,7 @@ namespace AddinExpress.AddIns.xlRandomFill
 			ValuesList.Clear();
 			for (int i = 0; i <= treeCustomList.Nodes.Count - 1; i++)
 			{
-				TableNode node = treeCustomList.Nodes[i] as TableNode;
+				TableNode node = treeCustomList.Nodes[i];
 
 				//jesli zaznaczono liste - bierz wszystko
 				if (node.Focused)

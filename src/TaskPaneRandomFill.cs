@@ -394,8 +394,8 @@ namespace AddinExpress.AddIns.xlRandomFill
 			// OverflowException here.
 			rg.toInt = Convert.ToInt32(spinnerToInt.Value);
 			rg.fromInt = Convert.ToInt32(spinnerFromInt.Value);
-			rg.toDate = (DateTime)this.dateTo.Value;
-			rg.fromDate = (DateTime)this.dateFrom.Value;
+			rg.toDate = this.dateTo.Value;
+			rg.fromDate = this.dateFrom.Value;
 			rg.isWeekend = this.checkBoxWeekend.Checked;
 			rg.isWorkday = this.checkBoxWorkday.Checked;
 			rg.isUniqueValuesSimple = this.checkBoxUniqueValuesInt.Checked;
@@ -460,11 +460,7 @@ namespace AddinExpress.AddIns.xlRandomFill
 			this.spinnerToInt.Value = rg.toInt;
 			this.spinnerToReal.Value = rg.toFloat;
 			this.spinnerFromReal.Value = rg.fromFloat;
-			
-			DateTime _tmp = rg.fromDate;
 			this.dateFrom.Value = rg.fromDate;
-			
-			_tmp = rg.toDate;
 			this.dateTo.Value = rg.toDate;
 			this.checkBoxWeekend.Checked = rg.isWeekend;
 			this.checkBoxWorkday.Checked = rg.isWorkday;
