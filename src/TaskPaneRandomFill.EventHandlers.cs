@@ -315,16 +315,15 @@ namespace AddinExpress.AddIns.xlRandomFill
 
         private void onSpinnerFromInt_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
         {
-            // Key value 13 is Enter: it moves focus to the next input field in the order of the
-            // form.
-            if (e.KeyValue == 13)
+            // Enter moves focus to the next input field in the order of the form.
+            if (e.KeyCode == Keys.Return)
             {
                 this.spinnerToInt.Focus();
             }
         }
         private void onSpinnerToInt_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
         {
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Return)
             {
                 this.checkBoxUniqueValuesInt.Focus();
             }
@@ -332,7 +331,7 @@ namespace AddinExpress.AddIns.xlRandomFill
 
         private void onDateFrom_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
         {
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Return)
             {
                 this.dateTo.Focus();
             }
@@ -340,7 +339,7 @@ namespace AddinExpress.AddIns.xlRandomFill
 
         private void onDateTo_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
         {
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Return)
             {
                 this.checkBoxWeekend.Focus();
             }

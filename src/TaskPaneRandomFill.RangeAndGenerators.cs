@@ -677,21 +677,21 @@ namespace AddinExpress.AddIns.xlRandomFill
 			string result = string.Empty;
 			
 			if (checkBoxAZ.Checked)
-				result = result + "qwertyuiopasdfghjklzxcvbnm";
+				result = result + Consts.arrayaz;
 			if (this.checkBoxAZShift.Checked)
-				result = result + "QWERTYUIOPASDFGHJKLZXCVBNM";
+				result = result + Consts.arrayAZ_Shift;
 			if (this.checkBoxSymbol.Checked)
-				result = result + "~`!@#$%^&*()_-+|\\{[}]:;\"<,>.?/=";
+				result = result + Consts.arraySymbols;
 			if (this.checkBoxSpace.Checked)
-				result = result + " ";
+				result = result + Consts.arraySpace;
 			if (this.checkBoxDigits.Checked)
-				result = result + "0123456789";
+				result = result + Consts.arrayDigits;
 			if (this.checkBoxCustom.Checked)
 				result = result + this.comboBoxCustomCharSet.Text;
 			// The hexadecimal set repeats the digits already added by the digits option, so with
 			// both ticked digits appear twice and are more likely to be picked.
 			if (this.checkBoxHexadecimal.Checked)
-				result = result + "1234567890ABCDEF";
+				result = result + Consts.arrayHex;
 
 			return result;
 		}
