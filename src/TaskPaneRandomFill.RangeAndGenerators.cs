@@ -579,7 +579,7 @@ namespace AddinExpress.AddIns.xlRandomFill
 							childNode.SetValue(this.tableColumnName, Obj.ToString());
 							childNode.SetValue(this.tableColumnID, i++);
 
-							//nazwa node'a jako wyliczenie mozliwoœci 
+							//nazwa node'a jako wyliczenie mozliwości 
 							if (name == string.Empty)
 								name = Obj.ToString();
 							else
@@ -632,7 +632,7 @@ namespace AddinExpress.AddIns.xlRandomFill
 				}
 				else
 				{
-					//jesli nie zaznaczono listê, sprawdŸ czy ktorys element z listy jest zaznaczony
+					//jesli nie zaznaczono listę, sprawdź czy ktorys element z listy jest zaznaczony
 					bool nodeExist = false;
 					for (int n = 0; n <= node.Nodes.Count - 1; n++)
 					{
