@@ -27,7 +27,7 @@ namespace AddinExpress.AddIns.xlRandomFill
         /// the value held inside Minimum..Maximum. Setting e.Cancel rejects the typed text once the
         /// spinner has been set directly.
         /// </summary>
-        private void onSpinnerFromReal_ValueChanging(object sender, AddinExpress.AddIns.AdxControls.ValueChangingEventArgs e)
+        private void onSpinnerReal_ValueChanging(object sender, AddinExpress.AddIns.AdxControls.ValueChangingEventArgs e)
         {
             if (sender is AddinExpress.AddIns.AdxControls.Spinner)
             {

@@ -192,7 +192,7 @@ namespace AddinExpress.AddIns.xlRandomFill
 		}
 
 
-		private void onTextBoxSelection_Leave(object sender, EventArgs e)
+		private void onTextBoxRange_Leave(object sender, EventArgs e)
 		{
 			excelEventsDisabled = false;
 

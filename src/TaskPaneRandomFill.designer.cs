@@ -192,7 +192,7 @@ namespace AddinExpress.AddIns.xlRandomFill
             this.textBoxRange.Size = new Size(325, 24);
             this.textBoxRange.TabIndex = 0;
             this.textBoxRange.UseDefaultStyle = true;
-            this.textBoxRange.Leave += new EventHandler(this.onTextBoxSelection_Leave);
+            this.textBoxRange.Leave += new EventHandler(this.onTextBoxRange_Leave);
             // 
             // panelAllControls
             // 
@@ -1036,7 +1036,7 @@ namespace AddinExpress.AddIns.xlRandomFill
 															0,
 															0,
 															0});
-            this.spinnerFromReal.ValueChanging += new ValueChangingEventHandler(this.onSpinnerFromReal_ValueChanging);
+            this.spinnerFromReal.ValueChanging += new ValueChangingEventHandler(this.onSpinnerReal_ValueChanging);
             // 
             // checkBoxUniqueValuesReal
             // 
@@ -1079,7 +1079,7 @@ namespace AddinExpress.AddIns.xlRandomFill
 															23,
 															0,
 															131072});
-            this.spinnerToReal.ValueChanging += new ValueChangingEventHandler(this.onSpinnerFromReal_ValueChanging);
+            this.spinnerToReal.ValueChanging += new ValueChangingEventHandler(this.onSpinnerReal_ValueChanging);
             // 
             // expandablePanelInteger
             // 

@@ -18,7 +18,7 @@ namespace AddinExpress.AddIns.Common
 	public sealed class ExcelButtonEnabledStateHandler
 	{
 		/// <summary>
-		/// Either list may be null, which the two-argument-free constructor passes. In that case
+		/// Either list may be null, which the one-argument constructor passes. In that case
 		/// only EnabledChanged reports the state.
 		/// </summary>
 		private IEnumerable<ADXCommandBarControl> commandbarControls;
